@@ -114,8 +114,9 @@ public class GameTests
     public void AdsShowTheInterstitialAndLoadTheNext()
     {
         Assert.Equal(2, Ads("inter").Split("Interstitial inter shown").Length - 1);
-        Assert.Contains("Banner banner shown at Top", Ads(""));
-        Assert.DoesNotContain("Interstitial", Ads(""));
+        string noInterstitial = Ads("");
+        Assert.Contains("Banner banner shown at Top", noInterstitial);
+        Assert.DoesNotContain("Interstitial", noInterstitial);
     }
 
     [Fact]
