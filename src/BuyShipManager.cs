@@ -34,8 +34,8 @@ public class BuyShipManager : MonoBehaviour
         // second call is needed to use it.
         if (value == 1) //Black Falcon.
         {
-            int bFalcon = GameManager.BlackFalconSaved;
-            if (bFalcon == 1)
+            int blackFalcon = GameManager.BlackFalconSaved;
+            if (blackFalcon == 1)
             {
                 GameManager.Player.SetShipModel(blackShipPrefab);
                 GameManager.ShowInfo(strMsg);
